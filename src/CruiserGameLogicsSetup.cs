@@ -55,14 +55,14 @@ public class CruiserGameLogicsSetup : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Button numbers are one-based and Stage is zero-based. Playing stage 1 writes 1, which
-    /// unlocks the stage 2 button.
+    /// Button numbers are one-based and Stage is zero-based. Playing stage 1 writes at least 1,
+    /// which unlocks the stage 2 button, and never lowers a later unlock.
     /// </summary>
     public void Select1()
     {
         logics.Stage = 0;
 
-        PlayerPrefs.SetInt("levels", 1);
+        PlayerPrefs.SetInt("levels", Mathf.Max(1, PlayerPrefs.GetInt("levels", 0)));
         PlayerPrefs.Save();
 
         BAnalytics.LogEvent("player_run_1", null, true);
