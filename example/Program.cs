@@ -6,10 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 
-/// <summary>
-/// The start: does the host's part. Builds the two scenes in code, runs frames, takes the player's
-/// commands from standard input and prints the screen after each.
-/// </summary>
+/// <summary>The start: does the host's part, from the scenes to the player's commands.</summary>
 public static class Program
 {
     const float FrameLength = 1f / 60f;
@@ -125,36 +122,27 @@ public static class Program
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string verb = words.Length > 0 ? words[0] : "";
-        float number = 0;
-        bool hasNumber = words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+        bool hasNumber = float.TryParse(words.Length == 2 ? words[1] : "", NumberStyles.Float, CultureInfo.InvariantCulture, out float number);
+        Button button = words.Length == 2 ? GameObject.Find(words[1])?.GetComponent<Button>() : null;
         MobileInput arrows = GameObject.Find("Arrows")?.GetComponent<MobileInput>();
         int frames = 1;
 
-        if (verb == "click" && words.Length == 2)
-        {
-            Button button = GameObject.Find(words[1])?.GetComponent<Button>();
-            if (button != null && button.interactable)
-                button.Click();
-            else
-                Console.WriteLine("No button to click: " + words[1]);
-        }
-        else if (verb is "left" or "right" or "release" && arrows != null)
-        {
-            if (verb == "left") arrows.Left();
-            else if (verb == "right") arrows.Right();
-            else arrows.Stop();
-        }
+        if (verb == "click" && button != null && button.interactable)
+            button.Click();
+        else if (verb == "left" && arrows != null)
+            arrows.Left();
+        else if (verb == "right" && arrows != null)
+            arrows.Right();
+        else if (verb == "release" && arrows != null)
+            arrows.Stop();
         else if (verb == "key" && hasNumber)
             Input.SetAxis("Horizontal", number);
         else if (verb == "wait" && hasNumber)
             frames = (int)Math.Round(number / FrameLength);
         else if (verb == "quit")
-        {
             Application.Quit();
-            return;
-        }
         else
-            Console.WriteLine("Unknown command here: " + line);
+            Console.WriteLine("Not known here: " + line);
 
         for (int i = 0; i < frames && Host.Running; i++)
             Host.Frame(FrameLength);
@@ -163,8 +151,8 @@ public static class Program
     /// <summary>Each visible text, each clickable button, and where the car, obstacles and coins are.</summary>
     public static string Screen()
     {
-        List<string> lines = new List<string> { "== " + Application.loadedLevelName };
-        List<string> buttons = new List<string>();
+        List<string> lines = new() { "== " + Application.loadedLevelName };
+        List<string> buttons = new();
         foreach (GameObject obj in Host.Objects.Where(o => o.activeInHierarchy))
         {
             if (obj.GetComponent<Text>() is Text text)

@@ -9,12 +9,12 @@ namespace UnityEngine
     /// <summary>The host's own calls: the scenes in build order, launch and one frame.</summary>
     public static class Host
     {
-        public static readonly List<(string name, Action build)> Scenes = new List<(string, Action)>();
-        public static readonly List<GameObject> Objects = new List<GameObject>();
+        public static readonly List<(string name, Action build)> Scenes = new();
+        public static readonly List<GameObject> Objects = new();
         public static bool Running { get; internal set; }
-        internal static readonly Dictionary<GameObject, float> due = new Dictionary<GameObject, float>();
+        internal static readonly Dictionary<GameObject, float> due = new();
         internal static int? pending;
-        static HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)>();
+        static HashSet<(BoxCollider, BoxCollider)> touching = new();
 
         /// <summary>Everything gone, time 0, the saved prefs read again and scene 0 loaded.</summary>
         public static void Launch()
@@ -102,7 +102,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        static readonly Dictionary<string, float> axes = new();
         public static void SetAxis(string name, float value) => axes[name] = value;
         public static float GetAxis(string name) => axes.GetValueOrDefault(name);
     }
@@ -111,7 +111,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "cruiser", "PlayerPrefs.txt");
-        static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+        static readonly Dictionary<string, int> values = new();
 
         internal static void Load()
         {
@@ -127,7 +127,7 @@ namespace UnityEngine
 
         public static void Save()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
             File.WriteAllLines(path, values.Select(v => v.Key + "=" + v.Value));
         }
     }
