@@ -9,6 +9,7 @@ public class location : MonoBehaviour
 
     public float locationSpeed = 10f;
     public float acceleration = 0.05f;
+    float offset;
 
 	void Start () {
 
@@ -20,7 +21,7 @@ public class location : MonoBehaviour
         // Eases toward 10 by at most acceleration per second. From 7.5 at 0.05 this takes 50 s.
         locationSpeed = Mathf.MoveTowards(locationSpeed, 10f, acceleration * Time.deltaTime);
          
-        float offset = Time.time * locationSpeed;
+        offset += Time.deltaTime * locationSpeed;
 
         rend.material.mainTextureOffset = new Vector2(0f, offset);
     }

@@ -120,7 +120,9 @@ public class GameTests : HostTest
         Do("wait 0.75");
         GameObject first = Assert.Single(Traffic);
         Assert.InRange(first.transform.position.z, 24f, 30f);
+        float speed = road.locationSpeed, offset = road.rend.material.mainTextureOffset.y;
         Do("wait 9");
+        Assert.Equal((speed + road.locationSpeed) * 4.5f, road.rend.material.mainTextureOffset.y - offset, 0.05f);
         Assert.False(first);
         for (int i = 0; i < 60 && GameObject.Find("coin(Clone)") == null; i++)
             Do("wait 1");
