@@ -57,7 +57,7 @@ public class Hero : MonoBehaviour
     void OnCollisionEnter(Collision col)
     {
         // Hitting layer 9 ends the run.
-        if(col.gameObject.layer == 9)
+        if(col.gameObject.layer == 9 && enabled)
         {
             Time.timeScale = 0.05f;
             FX = GetComponent<VignetteAndChromaticAberration>().chromaticAberration = -500.0f;
