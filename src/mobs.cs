@@ -7,7 +7,7 @@ public class mobs : MonoBehaviour
     public GameObject mob_02;
     public GameObject coin;
     public float respawnTimer;
-    float ramdomizer;
+    float randomizer;
 
 	// Use this for initialization
 	void Start ()
@@ -22,25 +22,25 @@ public class mobs : MonoBehaviour
         respawnTimer += Time.deltaTime/2f;
 
         // The integer overload returns 1, 2 or 3, each equally likely.
-        ramdomizer = Random.Range(1, 4);
+        randomizer = Random.Range(1, 4);
 
 
         // Resetting the timer in a branch stops the later branches in the same frame, so at most
         // one object spawns per frame.
-        if (respawnTimer > 1.2f && ramdomizer == 1)
+        if (respawnTimer > 1.2f && randomizer == 1)
         {
             Instantiate(mob_01, spawn.transform.position, Quaternion.identity);
             respawnTimer = 0;
            
         }
 
-        if (respawnTimer > 1.2f && ramdomizer == 2)
+        if (respawnTimer > 1.2f && randomizer == 2)
         {
             Instantiate(mob_02, spawn.transform.position, Quaternion.identity);
             respawnTimer = 0;
         }
 
-        if (respawnTimer > 1.2f && ramdomizer == 3)
+        if (respawnTimer > 1.2f && randomizer == 3)
         {
             Instantiate(coin, spawn.transform.position, Quaternion.identity);
             respawnTimer = 0;
