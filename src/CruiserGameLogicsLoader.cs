@@ -8,7 +8,7 @@ public class CruiserGameLogicsLoader : MonoBehaviour {
 	void Start () {
         // Requires the registered custom logics to be a CruiserGameLogics; the cast throws
         // otherwise.
-        var logics = ((CruiserGameLogics)BSingleton<BGameLogics>.Instance.CustomLogicsInstance);
+        var logics = (CruiserGameLogics)BSingleton<BGameLogics>.Instance.CustomLogicsInstance;
         mesh.text = "STAGE ";
         // Writes Stage+1 "I"s: Stage 0 gives "STAGE I" and Stage 2 gives "STAGE III".
         for (int i = -1; i < logics.Stage; i++)

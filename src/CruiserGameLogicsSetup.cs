@@ -34,7 +34,7 @@ public class CruiserGameLogicsSetup : MonoBehaviour {
         Level2Button.interactable = level >= 1;
         Level3Button.interactable = level >= 2;
 
-        logics = ((CruiserGameLogics)BSingleton<BGameLogics>.Instance.CustomLogicsInstance);
+        logics = (CruiserGameLogics)BSingleton<BGameLogics>.Instance.CustomLogicsInstance;
 
 	}
 	
