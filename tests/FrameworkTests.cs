@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10 to 14 and the achievement rules, through BEvents on small scenes.</summary>
+/// <summary>The framework and the achievement rules, through BEvents on small scenes.</summary>
 public class FrameworkTests : HostTest
 {
     static readonly Action Empty = () => { };

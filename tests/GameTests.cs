@@ -28,7 +28,7 @@ public abstract class HostTest
         Log.Split(Environment.NewLine).Where(l => l.StartsWith(prefix)).Select(l => l.Substring(prefix.Length)).ToArray();
 }
 
-/// <summary>Jobs 1 to 9, played through the two scenes as the start builds them.</summary>
+/// <summary>The menu and the run, played through the two scenes as the start builds them.</summary>
 public class GameTests : HostTest
 {
     static void Launch(int levels = -1)
